@@ -32,12 +32,12 @@ public static class Url
 
             if (String.IsNullOrEmpty(extension))
             {
-                var lastIndex = absoluteFileName.LastIndexOf("\\");
+                var lastIndex = absoluteFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 extension = "." + absoluteFileName.Substring(lastIndex + 1);
             }
             // A trailing "\css" is cut to its parent folder, so "\styles\css" searches "\styles\"
             // for "*.css".
-            if (absoluteFileName.EndsWith(@"\css", StringComparison.OrdinalIgnoreCase))
+            if (absoluteFileName.EndsWith(Path.DirectorySeparatorChar + "css", StringComparison.OrdinalIgnoreCase))
                 absoluteFileName = absoluteFileName.Remove(absoluteFileName.Length - 3);
             return new DirectoryInfo(absoluteFileName).GetFiles("*" + extension);
         }
